@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds Program and runs it under mono as a user does, with enter sent after the flush and at once.
-cd "$(dirname "$0")" && dotnet build -nologo -v q >/dev/null || exit 1
+cd "$(dirname "$0")" && dotnet build -nologo -v q || exit 1
 pass=0 fail=0
 check() { if [ "$1" = "$2" ]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $3: got '$1'"; fi; }
 out=$( (sleep 15; echo) | mono bin/Debug/net48/Program.exe; echo "exit $?")
